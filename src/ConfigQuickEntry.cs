@@ -118,6 +118,7 @@ namespace Cents2Sense
             // that value is what gets stored.
             string state = FnBag.GetSelectedValueFromHash(this.StatesDict, this.cboTransactionState);
             Settings.SetSetting("DefaultQuickEntryTS", state);
+            Settings.WriteSettingsFile();
             Close();    
         }
 

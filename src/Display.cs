@@ -47,6 +47,8 @@ namespace Cents2Sense
 
         private void Display_Load(object sender, System.EventArgs e)
         {
+            // A form shown at its designed size gets no Resize, so the grid is sized here first.
+            Display_Resize(sender, e);
             // The setting is null-checked before ToLower; a missing or non-"true" value leaves
             // graphing off, overriding the designer default of checked.
             mnuGraph.Checked = Settings.GetSetting("GraphAccount") != null && Settings.GetSetting("GraphAccount").ToLower() == "true";
@@ -186,7 +188,7 @@ namespace Cents2Sense
         private void Display_Resize(object sender, System.EventArgs e)
         {
             //Set the Datagrid to fit the form
-            this.box.Bounds = new System.Drawing.Rectangle(0, this.lblTitle.Height, this.Width, this.Height - this.lblTitle.Height);
+            this.box.Bounds = new System.Drawing.Rectangle(0, this.lblTitle.Height, this.ClientSize.Width, this.ClientSize.Height - this.lblTitle.Height);
         }
 
         private void RowClicked(string[] RowData, int SelectedIndex)

@@ -24,14 +24,14 @@ namespace Cents2Sense
        
 
         /// <summary>
-        /// A name containing a backslash is treated as already rooted and returned unchanged;
-        /// otherwise it is placed beside the executable, whose directory comes from the assembly
-        /// CodeBase.
+        /// A name containing a backslash, or an absolute path, is returned unchanged; otherwise it
+        /// is placed beside the executable, whose directory comes from the assembly CodeBase (a
+        /// file: URI).
         /// </summary>
         public static string TranslatedFilename(string fn)
         {
-            string exeDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            if (fn.Contains("\\")) return fn;
+            string exeDir = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+            if (fn.Contains("\\") || Path.IsPathRooted(fn)) return fn;
             return exeDir + "\\" + fn;
         }
         /// <summary>
