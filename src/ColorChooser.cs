@@ -4,15 +4,20 @@ using System.Windows.Forms;
 namespace Cents2Sense
 {
 	/// <summary>
-	/// Picks an account's back colour. Value carries it in and out as RRGGBB text; the dialog sets
-	/// Color only on Ok, so a cancelled pick leaves Value as it was.
+	/// Picks an account's back colour with the system colour dialog. Value carries it in and out
+	/// as RRGGBB text, and is taken from the dialog only on OK.
 	/// </summary>
-	public class ColorChooser : ColorDialog
+	public class ColorChooser
 	{
-		public string Value
+		private ColorDialog dlgColor = new ColorDialog();
+		public string Value;
+
+		public DialogResult ShowDialog()
 		{
-			get { return FnBag.ColorToHex(this.Color); }
-			set { this.Color = FnBag.HexStringToColor(value); }
+			this.dlgColor.Color = FnBag.HexStringToColor(this.Value);
+			DialogResult result = this.dlgColor.ShowDialog();
+			if (result == DialogResult.OK) this.Value = FnBag.ColorToHex(this.dlgColor.Color);
+			return result;
 		}
 	}
 }
