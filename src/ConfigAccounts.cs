@@ -77,10 +77,9 @@ namespace Cents2Sense
 					//Define the filter criteria - by CSV files
 					//Open the common dialog box to get the file name
 					this.dlgAccountFile.Filter = "Comma Seperated values (*.csv)|*.csv|All files (*.*)|*.*";
-					this.dlgAccountFile.ShowDialog();
-
-					//Retrieve the chosen file name from the common dialog box
-					strFileName = this.dlgAccountFile.FileName;
+					//Retrieve the chosen file name from the common dialog box, unless it was cancelled
+					if (this.dlgAccountFile.ShowDialog() == DialogResult.OK)
+						strFileName = this.dlgAccountFile.FileName;
 
 					// The edit panel opens only when a file name came back. An empty name leaves
 					// it hidden.
@@ -97,10 +96,9 @@ namespace Cents2Sense
 					//Define the filter criteria - by CSV files
 					//Open the common dialog box to get the file name
 					this.dlgAccountFileNew.Filter = "Comma Seperated values (*.csv)|*.csv|All files (*.*)|*.*";
-					this.dlgAccountFileNew.ShowDialog();
-
-					//Retrieve the chosen file name from the common dialog box
-					strFileName = this.dlgAccountFileNew.FileName;
+					//Retrieve the chosen file name from the common dialog box, unless it was cancelled
+					if (this.dlgAccountFileNew.ShowDialog() == DialogResult.OK)
+						strFileName = this.dlgAccountFileNew.FileName;
 					if(strFileName.Length > 0)
 					{
 						this.txtFileName.Text = strFileName;
@@ -237,6 +235,8 @@ namespace Cents2Sense
 		private void cmdCancel_Click(object sender, System.EventArgs e)
 		{
 			PanelOff();
+			// A cancelled edit must not leave the next Add saving over the account that was selected.
+			this.IsEditMode = false;
 		}
 
 		private void lstAccounts_SelectedIndexChanged(object sender, System.EventArgs e)

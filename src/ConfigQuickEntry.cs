@@ -46,6 +46,10 @@ namespace Cents2Sense
             // Inserted after the loop so the blank sits first, above every state name. StatesDict
             // has no key for it.
             this.cboTransactionState.Items.Insert(0,"");
+            // The saved state is shown chosen, so a Save without a change keeps it.
+            foreach (DictionaryEntry entry in this.StatesDict)
+                if (entry.Value.ToString() == Settings.GetSetting("DefaultQuickEntryTS"))
+                    this.cboTransactionState.SelectedItem = entry.Key;
 		}
 		/// <summary>
 		/// Required method for Designer support - do not modify

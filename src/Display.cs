@@ -84,6 +84,8 @@ namespace Cents2Sense
         private void mnuTransactionStateChange(object sender, System.EventArgs e)
         {
             int I = box.SelectedIndex;
+            // An empty register has no row to set.
+            if (I < 0) return;
             object O = box.Items[I];
 
             MenuItem item = (MenuItem)sender;
@@ -194,7 +196,7 @@ namespace Cents2Sense
         private void RowClicked(string[] RowData, int SelectedIndex)
         {
             // Edit and Delete start disabled and are enabled on the first row selection, so they
-            // always have a selected row to act on.
+            // have a selected row to act on until every row is deleted.
             this.mnuEdit.Enabled = true;
             this.mnuDelete.Enabled = true;
         }
@@ -215,6 +217,8 @@ namespace Cents2Sense
         private void mnuEdit_Click(object sender, System.EventArgs e)
         {
             int I = this.box.SelectedIndex;
+            // Every row may have been deleted since Edit was enabled.
+            if (I < 0) return;
             object O = this.box.Items[I];
             ItemEdit itemData = new ItemEdit();
             itemData.ParentForm = this;
@@ -238,6 +242,8 @@ namespace Cents2Sense
 
         private void mnuDelete_Click(object sender, System.EventArgs e)
         {
+            // Every row may have been deleted since Delete was enabled.
+            if (this.box.SelectedIndex < 0) return;
             string O = this.box.Items[this.box.SelectedIndex].ToString();
             string[] Fields = O.Split('\t');
             //get the desc from CSV

@@ -51,10 +51,11 @@ namespace Cents2Sense
                     {
                         string[] parts = line.Split(',');
                         // A line with one field is skipped, but any accepted line needs at least
-                        // four comma-separated fields or the indexing below throws.
+                        // three comma-separated fields or the join below throws. The amount is the
+                        // last field, so commas written inside a description are kept in it.
                         if (parts.Length > 1)
                         {
-                            al.Add(parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + parts[3]);
+                            al.Add(parts[0] + "\t" + parts[1] + "\t" + string.Join(",", parts, 2, parts.Length - 3) + "\t" + parts[parts.Length - 1]);
                         }
                     }
                 }
@@ -200,8 +201,8 @@ namespace Cents2Sense
             return string.Format("{0:$0.00}", d);
         }
         /// <summary>
-        /// Searching from the end gives the last row dated before now; index 0 is never tested, and
-        /// an empty list returns -1.
+        /// Searching from the end gives the last row dated before now, or else the first row,
+        /// which is then the closest; an empty list returns -1.
         /// </summary>
         public static int GetClosestIndexToToday(ArrayList al)
         {
@@ -211,7 +212,7 @@ namespace Cents2Sense
                 if (DateTime.Now.CompareTo(Convert.ToDateTime(parts[FnBag.ACCOUNTDate].ToString())) > 0)
                     return i;
             }
-            return al.Count - 1;
+            return Math.Min(0, al.Count - 1);
 
         }
         /// <summary>

@@ -110,13 +110,28 @@ namespace Cents2Sense.Tests
             Assert.Equal(new[] { "Delete 'Rent ' Are you sure?", "Delete 'Rent ' Are you sure?" }, said);
             Assert.Equal(new[] { Day(-5) + ",c,Pay,100.00" }, File.ReadAllLines(filename));
             Assert.Equal("$100.00", Balance(display));
+
+            // With the last row gone, Delete and Edit have no row to act on.
+            Answer(Press("cmdOk", said));
+            Click(display, "Action", "Delete");
+            Click(display, "Action", "Delete");
+            Click(display, "Action", "Edit");
+            Assert.Equal(3, said.Count);
+            Assert.Empty(File.ReadAllLines(filename));
         }
 
         [Fact]
         public void A_transaction_state_is_written_at_once_and_counted_as_the_state_says()
         {
-            Display display = OpenAccount(Day(-5) + ",c,Pay,100", Day(-1) + ",,Rent,-30");
-            string filename = Settings.GetAccounts().Cast<Settings.Account>().Single().Filename;
+            AddAccount("Empty", false);
+            string filename = AddAccount("Checking", false, Day(-5) + ",c,Pay,100", Day(-1) + ",,Rent,-30").Filename;
+            Home home = ShowHome();
+            // An empty register has no row to set.
+            Display empty = Open(home, 0);
+            Click(empty, "Action", "Transaction State", "r-Reconciled");
+            Assert.Empty(Rows(empty));
+            Click(empty, "Close");
+            Display display = Open(home, 1);
             ClickRow(Grid(display), 1);
 
             Click(display, "Action", "Transaction State", "r-Reconciled");

@@ -50,6 +50,7 @@ namespace Cents2Sense.Tests
             Answer<ItemEdit>(edit =>
             {
                 Find<ComboBox>(edit, "cboTransactionState").SelectedItem = "Cleared";
+                Find<TextBox>(edit, "txtDescription").Text = "Shop, deli";
                 Find<TextBox>(edit, "txtAmount").Text = "-40";
                 Click(edit, "Save");
             });
@@ -61,7 +62,7 @@ namespace Cents2Sense.Tests
             Assert.True(home.Visible);
             Assert.Equal("Checking  $60.00", Find<ListBox>(home, "lstAccounts").Items[0]);
             Assert.Equal(new[] { Day(-3) + ",c,Pay,100" }, File.ReadAllLines(account.Filename + ".bak"));
-            Assert.Equal(new[] { Day(-3) + ",c,Pay,100.00", Day(0) + ",c,,-40.00" }, File.ReadAllLines(account.Filename));
+            Assert.Equal(new[] { Day(-3) + ",c,Pay,100.00", Day(0) + ",c,Shop, deli,-40.00" }, File.ReadAllLines(account.Filename));
             ReadSettingsAgain();
             Assert.Equal("True", Settings.GetSetting("BackupFiles"));
         }
@@ -71,6 +72,7 @@ namespace Cents2Sense.Tests
         {
             Settings.Account checking = AddAccount("Checking", false, Day(-2) + ",c,Pay,100");
             AddAccount("Savings", false, Day(-2) + ",c,Pay,50");
+            string cash = Path.Combine(Dir, "Cash.csv");
             Home home = ShowHome();
             Answer<ConfigAccounts>(config =>
             {
@@ -81,15 +83,23 @@ namespace Cents2Sense.Tests
                 Find<ListBox>(config, "lstAccounts").SelectedItem = "Savings";
                 Find<Button>(config, "cmdCancel").PerformClick();
                 Find<Button>(config, "cmdDelete").PerformClick();
+                // After a cancelled edit, Add with a new file adds an account.
+                Find<ListBox>(config, "lstAccounts").SelectedItem = "Main";
+                Find<Button>(config, "cmdCancel").PerformClick();
+                Answer<Form>(PressLibrary("No"), PressLibrary("Save", cash));
+                Find<Button>(config, "cmdAdd").PerformClick();
+                Find<TextBox>(config, "txtName").Text = "Cash";
+                Find<Button>(config, "cmdSave").PerformClick();
                 Click(config, "Done");
             });
 
             Click(home, "Menu", "Accounts");
 
-            Assert.Equal(new[] { "Main  $100.00" }, Find<ListBox>(home, "lstAccounts").Items.Cast<string>());
+            Assert.Equal(new[] { "Main  $100.00", "Cash  $0.00" }, Find<ListBox>(home, "lstAccounts").Items.Cast<string>());
             ReadSettingsAgain();
-            Settings.Account kept = Settings.GetAccounts().Cast<Settings.Account>().Single();
-            Assert.Equal(new object[] { "Main", checking.Filename, true, "AFEEEE" }, new object[] { kept.Name, kept.Filename, kept.PreviewBalance, kept.BackgroundColor });
+            Settings.Account[] kept = Settings.GetAccounts().Cast<Settings.Account>().ToArray();
+            Assert.Equal(new object[] { "Main", checking.Filename, true, "AFEEEE", "Cash", cash },
+                new object[] { kept[0].Name, kept[0].Filename, kept[0].PreviewBalance, kept[0].BackgroundColor, kept[1].Name, kept[1].Filename });
         }
 
         [Fact]
@@ -123,10 +133,13 @@ namespace Cents2Sense.Tests
             Home home = ShowHome();
             Answer<ConfigQuickEntry>(
                 quick => { Find<ComboBox>(quick, "cboTransactionState").SelectedItem = "Void"; Click(quick, "Cancel"); },
-                quick => { Find<ComboBox>(quick, "cboTransactionState").SelectedItem = "Cleared"; Click(quick, "Save"); });
+                quick => { Find<ComboBox>(quick, "cboTransactionState").SelectedItem = "Cleared"; Click(quick, "Save"); },
+                quick => Click(quick, "Save"));
 
             Click(home, "Menu", "Quick Entry");
             Assert.Equal("", Settings.GetSetting("DefaultQuickEntryTS"));
+            Click(home, "Menu", "Quick Entry");
+            // Opened again, the form shows the saved state, and Save keeps it.
             Click(home, "Menu", "Quick Entry");
 
             ReadSettingsAgain();

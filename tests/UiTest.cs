@@ -112,8 +112,8 @@ namespace Cents2Sense.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialogs of type T in turn, one answer each, from a timer; a
-        /// failure closes the dialog and fails the test.
+        /// Answers the next modal dialogs of type T in turn, one answer each, from a timer; the
+        /// newest open one is answered, and a failure closes it and fails the test.
         /// </summary>
         protected static void Answer<T>(params Action<T>[] answers) where T : Form
         {
@@ -123,7 +123,7 @@ namespace Cents2Sense.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal && f != last);
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal && f != last);
                 if (dialog == null) return;
                 last = dialog;
                 if (++answered == answers.Length) timer.Dispose();
@@ -143,6 +143,19 @@ namespace Cents2Sense.Tests
                 said.Add(Find<Label>(dlg, "lblMessage").Text);
                 if (input != null) Find<TextBox>(dlg, "txtInput").Text = input;
                 Find<Button>(dlg, button).PerformClick();
+            };
+        }
+
+        /// <summary>
+        /// An answer to a message box or a file dialog, the library's own forms: types the file
+        /// name if given, then presses the button with that text.
+        /// </summary>
+        protected static Action<Form> PressLibrary(string button, string fileName = null)
+        {
+            return dlg =>
+            {
+                if (fileName != null) dlg.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = fileName;
+                dlg.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
             };
         }
 
