@@ -365,16 +365,16 @@ namespace Cents2Sense
 
         public static string ColorToHex(Color c)
         {
-            string R = DecimanToHex(c.R, 2);
-            string G = DecimanToHex(c.G, 2);
-            string B = DecimanToHex(c.B, 2);
+            string R = DecimalToHex(c.R, 2);
+            string G = DecimalToHex(c.G, 2);
+            string B = DecimalToHex(c.B, 2);
             return R + G + B;
         }
         /// <summary>
         /// A value of 10 with a minimum length of 2 gives "0A". Values too large for the minimum
         /// length are not truncated.
         /// </summary>
-        public static string DecimanToHex(int i, int MinLength)
+        public static string DecimalToHex(int i, int MinLength)
         {
             string h = i.ToString("X");
             h = h.Trim();
