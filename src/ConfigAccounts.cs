@@ -53,7 +53,7 @@ namespace Cents2Sense
 		{
 			set
 			{
-				pParentForm = (Home) value; // Instance of Home is the parent
+				pParentForm = value; // Instance of Home is the parent
 			}
 		}
 		private void ConfigAccounts_Load(object sender, System.EventArgs e)

@@ -285,7 +285,7 @@ namespace Cents2Sense
             gd.ShowDialog();
             // An empty search string does nothing. The match is a case-insensitive substring test
             // on the description field only.
-            if ((int)gd.Result == (int)GenericDialog.ButtonReturn.Ok && gd.InputText.Length > 0)
+            if (gd.Result == GenericDialog.ButtonReturn.Ok && gd.InputText.Length > 0)
             {
                 FilterResults results = new FilterResults();
                 results.ParentForm = this;
@@ -371,7 +371,7 @@ namespace Cents2Sense
                 {
                     transStatusName = "!!DELETED!! '" + accountNumber + "'";
                     if (transStates.ContainsKey(accountNumber))
-                        transStatusName = transStates[accountNumber].ToString();
+                        transStatusName = transStates[accountNumber];
                     // Report rows reuse the transaction layout (date, empty state, label, amount)
                     // so FilterResults and CalcTotals can show them like transactions.
                     line = DateTime.Now.ToShortDateString() + 

@@ -189,9 +189,9 @@ namespace Cents2Sense
             for (int i = 0; i < al.Count; i++)
             {
                 string[] parts = al[i].ToString().Split('\t');
-                    if (parts[FnBag.ACCOUNTTransactionState].ToString().Length > 0                       
-                       && validIncludeStates.Contains(parts[FnBag.ACCOUNTTransactionState].ToString()))
-                if (parts.Length > FnBag.ACCOUNTTotal && parts[FnBag.ACCOUNTTotal].ToString().Length > 0)
+                    if (parts[FnBag.ACCOUNTTransactionState].Length > 0                       
+                       && validIncludeStates.Contains(parts[FnBag.ACCOUNTTransactionState]))
+                if (parts.Length > FnBag.ACCOUNTTotal && parts[FnBag.ACCOUNTTotal].Length > 0)
                 {
                      decimal amount = Convert.ToDecimal(parts[FnBag.ACCOUNTAmount]);
                     d += amount;
@@ -209,7 +209,7 @@ namespace Cents2Sense
             for (int i = al.Count - 1; i > 0; i--)
             {
                 string[] parts = al[i].ToString().Split('\t');
-                if (DateTime.Now.CompareTo(Convert.ToDateTime(parts[FnBag.ACCOUNTDate].ToString())) > 0)
+                if (DateTime.Now.CompareTo(Convert.ToDateTime(parts[FnBag.ACCOUNTDate])) > 0)
                     return i;
             }
             return Math.Min(0, al.Count - 1);
