@@ -366,7 +366,6 @@ namespace Cents2Sense
             foreach (string accountNumber in accountsList.Keys)
             {
                 amount = accountsList[accountNumber];
-                line = string.Empty;
                 if (accountsList.ContainsKey(accountNumber) && accountNumber != string.Empty)
                 {
                     transStatusName = "!!DELETED!! '" + accountNumber + "'";
@@ -375,7 +374,6 @@ namespace Cents2Sense
                     // Report rows reuse the transaction layout (date, empty state, label, amount)
                     // so FilterResults and CalcTotals can show them like transactions.
                     line = DateTime.Now.ToShortDateString() + 
-                        "" + 
                         "\t" + 
                         "\t"  + 
                         transStatusName + 
@@ -451,8 +449,6 @@ namespace Cents2Sense
             ArrayList items = new ArrayList();
             foreach (string catNumber in catList.Keys)
             {
-                amount = catList[catNumber];
-                item = string.Empty;
                 item = DateTime.Now.ToShortDateString() +
                     "\t\t" +
                     FnBag.GetNameFromCategoryValue(catNumber) +
@@ -506,8 +502,6 @@ namespace Cents2Sense
             ArrayList items = new ArrayList();
             foreach (string payee in payeesList.Keys)
             {
-                amount = payeesList[payee];
-                item = string.Empty;
                 item = DateTime.Now.ToShortDateString() +
                     "\t\t" +
                     payee +

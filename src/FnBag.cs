@@ -392,12 +392,10 @@ namespace Cents2Sense
                 string hexR = hc.Substring(0, 2);
                 string hexG = hc.Substring(2, 2);
                 string hexB = hc.Substring(4, 2);
-                Color color = Color.Empty;
                 int R = int.Parse(hexR, System.Globalization.NumberStyles.HexNumber);
                 int G = int.Parse(hexG, System.Globalization.NumberStyles.HexNumber);
                 int B = int.Parse(hexB, System.Globalization.NumberStyles.HexNumber);
-                color = Color.FromArgb(R, G, B);
-                return color;
+                return Color.FromArgb(R, G, B);
             }
             return Color.Gray;
         }
