@@ -343,34 +343,34 @@ namespace Cents2Sense
             foreach (Settings.TransactionState state in e2sTransactionStates)
                 transStates.Add(state.Value,state.Name);
 
-            Dictionary<string, decimal> accountsList = new Dictionary<string, decimal>();
-            string itemUnused;
+            Dictionary<string, decimal> stateTotals = new Dictionary<string, decimal>();
+            string itemText;
             string[] Fields;
             decimal amount;
             foreach (object item in box.Items)
             {
-                itemUnused = (string)item;
-                Fields = itemUnused.Split('\t');
-                if (accountsList.ContainsKey(Fields[1]))
+                itemText = (string)item;
+                Fields = itemText.Split('\t');
+                if (stateTotals.ContainsKey(Fields[1]))
                 {
-                    amount = accountsList[Fields[1]];
+                    amount = stateTotals[Fields[1]];
                     // Convert.ToDecimal throws on an amount that is not a number, which ends the
                     // report.
                     amount += Convert.ToDecimal(Fields[3]);
-                    accountsList[Fields[1]] = amount;
+                    stateTotals[Fields[1]] = amount;
                 }
-                else accountsList[Fields[1]] = Convert.ToDecimal(Fields[3]);
+                else stateTotals[Fields[1]] = Convert.ToDecimal(Fields[3]);
             }
             string line;
             string transStatusName;
-            foreach (string accountNumber in accountsList.Keys)
+            foreach (string stateValue in stateTotals.Keys)
             {
-                amount = accountsList[accountNumber];
-                if (accountsList.ContainsKey(accountNumber) && accountNumber != string.Empty)
+                amount = stateTotals[stateValue];
+                if (stateTotals.ContainsKey(stateValue) && stateValue != string.Empty)
                 {
-                    transStatusName = "!!DELETED!! '" + accountNumber + "'";
-                    if (transStates.ContainsKey(accountNumber))
-                        transStatusName = transStates[accountNumber];
+                    transStatusName = "!!DELETED!! '" + stateValue + "'";
+                    if (transStates.ContainsKey(stateValue))
+                        transStatusName = transStates[stateValue];
                     // Report rows reuse the transaction layout (date, empty state, label, amount)
                     // so FilterResults and CalcTotals can show them like transactions.
                     line = DateTime.Now.ToShortDateString() + 
