@@ -93,7 +93,7 @@ namespace Cents2Sense
             string[] Fields = O.ToString().Split('\t');
             // Items are matched by text: any label containing "<Clear>" empties the field, and
             // every other label contributes its first character, e.g. "R-Reconciled" stores "R".
-            if(!item.Text.Contains("<Clear>"))  Fields[1] = item.Text.Substring(0,1); else Fields[1] = "";
+            if(!item.Text.Contains("<Clear>"))  Fields[FnBag.ACCOUNTTransactionState] = item.Text.Substring(0,1); else Fields[FnBag.ACCOUNTTransactionState] = "";
 
             box.Items[I] = string.Join("\t", Fields);
             WriteCSV();
@@ -250,7 +250,7 @@ namespace Cents2Sense
             string desc = string.Empty;
             string catvalue = string.Empty;
             // Only the description part is shown in the confirmation, not the category.
-            FnBag.SplitDescriptionAndCategory(Fields[2], ref desc, ref catvalue);
+            FnBag.SplitDescriptionAndCategory(Fields[FnBag.ACCOUNTDescription], ref desc, ref catvalue);
             GenericDialog ReallyDelete = new GenericDialog(GenericDialog.DialogMode.OkCancel, "Delete '" + desc + "' Are you sure?");
             ReallyDelete.ShowDialog();
             if (ReallyDelete.Result == GenericDialog.ButtonReturn.Ok)
@@ -293,7 +293,7 @@ namespace Cents2Sense
                 foreach (string item in this.box.Items)
                 {
                     string[] Fields = item.Split('\t');
-                    if (Fields[2].ToLower().Contains(gd.InputText.ToLower()))
+                    if (Fields[FnBag.ACCOUNTDescription].ToLower().Contains(gd.InputText.ToLower()))
                         foundItems.Add(item);
                 }
                 if (foundItems.Count > 0)
@@ -351,15 +351,15 @@ namespace Cents2Sense
             {
                 itemText = (string)item;
                 Fields = itemText.Split('\t');
-                if (stateTotals.ContainsKey(Fields[1]))
+                if (stateTotals.ContainsKey(Fields[FnBag.ACCOUNTTransactionState]))
                 {
-                    amount = stateTotals[Fields[1]];
+                    amount = stateTotals[Fields[FnBag.ACCOUNTTransactionState]];
                     // Convert.ToDecimal throws on an amount that is not a number, which ends the
                     // report.
-                    amount += Convert.ToDecimal(Fields[3]);
-                    stateTotals[Fields[1]] = amount;
+                    amount += Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
+                    stateTotals[Fields[FnBag.ACCOUNTTransactionState]] = amount;
                 }
-                else stateTotals[Fields[1]] = Convert.ToDecimal(Fields[3]);
+                else stateTotals[Fields[FnBag.ACCOUNTTransactionState]] = Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
             }
             string line;
             string transStatusName;
@@ -407,9 +407,9 @@ namespace Cents2Sense
             foreach (string entry in al)
             {
                 Fields = entry.Split('\t');
-                if (Fields[1].ToLower() == transactionState)
+                if (Fields[FnBag.ACCOUNTTransactionState].ToLower() == transactionState)
                 {
-                    totf = Convert.ToDecimal(Fields[3]);
+                    totf = Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
                     totf += amount;
                 }
             }
@@ -437,14 +437,14 @@ namespace Cents2Sense
                 Fields = item.Split('\t');
                 desc = string.Empty;
                 catvalue = string.Empty;
-                FnBag.SplitDescriptionAndCategory(Fields[2].Trim(), ref desc, ref catvalue);
+                FnBag.SplitDescriptionAndCategory(Fields[FnBag.ACCOUNTDescription].Trim(), ref desc, ref catvalue);
                 if (catList.ContainsKey(catvalue))
                 {
                     amount = catList[catvalue];
-                    amount += Convert.ToDecimal(Fields[3]);
+                    amount += Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
                     catList[catvalue] = amount;
                 }
-                else catList[catvalue] = Convert.ToDecimal(Fields[3]);
+                else catList[catvalue] = Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
             }
             ArrayList items = new ArrayList();
             foreach (string catNumber in catList.Keys)
@@ -490,14 +490,14 @@ namespace Cents2Sense
             {
                 item = (string)lineItem;
                 Fields = item.Split('\t');
-                payeeName = Fields[2].Trim();
+                payeeName = Fields[FnBag.ACCOUNTDescription].Trim();
                 if (payeesList.ContainsKey(payeeName))
                 {
                     amount = payeesList[payeeName];
-                    amount += Convert.ToDecimal(Fields[3]);
+                    amount += Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
                     payeesList[payeeName] = amount;
                 }
-                else payeesList[payeeName] = Convert.ToDecimal(Fields[3]);
+                else payeesList[payeeName] = Convert.ToDecimal(Fields[FnBag.ACCOUNTAmount]);
             }
             ArrayList items = new ArrayList();
             foreach (string payee in payeesList.Keys)

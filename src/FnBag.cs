@@ -119,7 +119,7 @@ namespace Cents2Sense
                 decimal d = 0;
                 // An empty amount counts as zero but is rewritten as "0.00", so after this pass
                 // every row has five fields.
-                if (parts[3].Length > 0) d = Convert.ToDecimal(parts[3]);
+                if (parts[FnBag.ACCOUNTAmount].Length > 0) d = Convert.ToDecimal(parts[FnBag.ACCOUNTAmount]);
                 t += d;
                 al[i] = parts[0] + "\t" + parts[1] + "\t" + parts[2] + "\t" + string.Format("{0:0.00}", d) + "\t" + string.Format("{0:0.00}", t);
             }
@@ -234,7 +234,7 @@ namespace Cents2Sense
             for (int i = 0; i < al.Count; i++)
             {
                 string[] parts = al[i].ToString().Split('\t');
-                DateTime thisTime = Convert.ToDateTime(parts[0]);
+                DateTime thisTime = Convert.ToDateTime(parts[FnBag.ACCOUNTDate]);
                 if (dt > thisTime)
                 {
                     dt = thisTime;
@@ -440,13 +440,13 @@ namespace Cents2Sense
             string cmd2 = (string)b;
             string[] parts = cmd1.Split('\t');
             string[] parts2 = cmd2.Split('\t');
-            DateTime dt1 = Convert.ToDateTime(parts[0]);
-            DateTime dt2 = Convert.ToDateTime(parts2[0]);
+            DateTime dt1 = Convert.ToDateTime(parts[FnBag.ACCOUNTDate]);
+            DateTime dt2 = Convert.ToDateTime(parts2[FnBag.ACCOUNTDate]);
             int res = DateTime.Compare(dt1, dt2);
             if (res == 0)
             {
-                decimal d1 = Convert.ToDecimal(parts[3]);
-                decimal d2 = Convert.ToDecimal(parts2[3]);
+                decimal d1 = Convert.ToDecimal(parts[FnBag.ACCOUNTAmount]);
+                decimal d2 = Convert.ToDecimal(parts2[FnBag.ACCOUNTAmount]);
                 if (d1 > d2)
                     return -1;
                 else if (d1 == d2)

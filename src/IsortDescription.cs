@@ -15,8 +15,8 @@ namespace Cents2Sense
 			string item2 = (string)b;
 			string[] Fields = item1.Split('\t');
 			string[] OtherFields = item2.Split('\t');
-			string desc = Fields[2];
-			string desc2 = OtherFields[2];
+			string desc = Fields[FnBag.ACCOUNTDescription];
+			string desc2 = OtherFields[FnBag.ACCOUNTDescription];
 			return string.Compare(desc, desc2, true);
 		}
 
