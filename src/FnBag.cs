@@ -411,10 +411,10 @@ namespace Cents2Sense
         }
         public static string GetSelectedValueFromHash(Hashtable h, ComboBox cbo)
         {
-            string descPart = cbo.SelectedItem == null ? "" : cbo.SelectedItem.ToString();
+            string selectedName = cbo.SelectedItem == null ? "" : cbo.SelectedItem.ToString();
             foreach (string k in h.Keys)
             {
-                if (k == descPart) return h[k].ToString();
+                if (k == selectedName) return h[k].ToString();
             }
             return "";
         }
